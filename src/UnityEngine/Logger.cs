@@ -35,12 +35,12 @@ namespace UnityEngine
         /// <summary>
         /// Written by ActivateCategory but never read here.
         /// </summary>
-        private static Dictionary<string, bool> s_data;
+        private static Dictionary<string, bool> s_categoryStates;
         private static bool s_enabled = true;
 
         static Logger()
         {
-            s_data = new Dictionary<string, bool>();
+            s_categoryStates = new Dictionary<string, bool>();
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace UnityEngine
             if (OnCategoryDetected != null)
                 OnCategoryDetected(category);
 
-            s_data[category] = enabled;
+            s_categoryStates[category] = enabled;
 
             // Keeps each category in the ignored list at most once, so a single Remove fully
             // re-enables it.
